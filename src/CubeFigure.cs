@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class CubeFigure : MonoBehaviour
+{
+    [SerializeField]
+    int index;
+
+    public int Index
+    {
+        get
+        {
+            return index;
+        }
+    }
+
+
+}

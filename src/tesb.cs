@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Plain holder for a GameObject reference, with no logic of its own.
+/// </summary>
+public class tesb : MonoBehaviour {
+
+
+    GameObject currentFigure;
+
+    public GameObject CurrentFigure
+    {
+        get { return currentFigure; }
+        set { currentFigure = value; }
+    }
+}
