@@ -49,6 +49,9 @@ public class AdsManager : MonoBehaviour, IRevMobListener {
     }
 
     public void ShowFullScreen() {
+        if (fullscren != null && isFullscreenReceive) {
+            fullscren.Show();
+        }
     }
 
     public void ShowReward() {
@@ -82,6 +85,7 @@ public class AdsManager : MonoBehaviour, IRevMobListener {
     }
 
     public void RewardedVideoLoaded() {
+        isRewardVideoLoaded = true;
     }
 
     public void RewardedVideoNotCompletelyLoaded() {

@@ -185,6 +185,7 @@ public class FigureManager : MonoBehaviour
         }
         Blist.Clear();
         Alist.Clear();
+        sideA = true;
 
         for (int i = 0; i < figures.Count; i++)
         {
