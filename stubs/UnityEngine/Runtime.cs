@@ -15,14 +15,13 @@ namespace UnityEngine
     {
         internal static float frameDelta;
         internal static bool inFixedStep;
+        // Scaled time since the start.
         internal static double now;
 
         // In a fixed step, the fixed step's length, as in Unity.
         public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : frameDelta; } }
         public static float fixedDeltaTime { get; set; }
         public static float timeScale { get; set; }
-        // Scaled time since the start.
-        public static float time { get { return (float)now; } }
 
         internal static void Reset()
         {
