@@ -155,6 +155,7 @@ public class JobTests
     {
         var scene = Game.Play(Game.Start());
         scene.Figures.HideCubes();
+        scene.Figures.dManager.HideDiamond();
         scene.Figures.PositionPlyer(new Vector3(-1.75f, 0, 0));
         var diamonds = new GameObject[3];
         for (int i = 0; i < 3; i++)
