@@ -3,16 +3,6 @@ using Xunit;
 
 public class ScriptTests
 {
-    static GameObject Box(string name, Vector3 position, string tag, int layer = 0)
-    {
-        var box = new GameObject(name);
-        box.transform.position = position;
-        box.tag = tag;
-        box.layer = layer;
-        box.AddComponent<BoxCollider>().size = new Vector3(0.5f, 0.5f, 0.5f);
-        return box;
-    }
-
     // Clears the detectors as the game does before a new figure, then lays out the squares.
     static void Layout(Scene scene, float x, float y, params int[] squares)
     {
@@ -54,8 +44,8 @@ public class ScriptTests
     public void PlayerEdgeReportsFloorCubeAndNone()
     {
         Game.Start();
-        var edge = Box("Edge", new Vector3(0, 10, 0), "Untagged").AddComponent<PlayerEdge>();
-        var other = Box("Other", new Vector3(0, 10.3f, 0), "Cube");
+        var edge = Scene.Box("Edge", new Vector3(0, 10, 0), 0.5f, 0, "Untagged").AddComponent<PlayerEdge>();
+        var other = Scene.Box("Other", new Vector3(0, 10.3f, 0), 0.5f, 0, "Cube");
         Engine.Frame();
         Assert.Equal(PlayerEdge.EDGETOUCH.CUBE, edge.currentTouch);
         other.transform.position = new Vector3(0, 20, 0);
@@ -71,7 +61,7 @@ public class ScriptTests
     public void FinishLineLogsWallWhenAWallPiecePasses()
     {
         var scene = Game.Play(Game.Start());
-        Box("FinishLine", new Vector3(Scene.ColumnX(0), 1.5f, 20), "Untagged", Scene.WallLayer).AddComponent<FinishLine>();
+        Scene.Box("FinishLine", new Vector3(Scene.ColumnX(0), 1.5f, 20), 0.5f, Scene.WallLayer, "Untagged").AddComponent<FinishLine>();
         string output = Game.Output(() => Game.Until(() => scene.Wall.transform.position.z < 19));
         Assert.Contains("wall", output);
     }
@@ -111,7 +101,7 @@ public class ScriptTests
         Assert.Equal(WallDetector.CUBE, right.CurrentTouch);
         Assert.Equal(new Vector3(-1.25f, 0, 0), right.PosCube);
 
-        var other = Box("Other", new Vector3(-1.25f, 0, 0), "Untagged");
+        var other = Scene.Box("Other", new Vector3(-1.25f, 0, 0), 0.5f, 0, "Untagged");
         Engine.Frame();
         Assert.Equal(1, scene.Player.CubeHit);
         Assert.Equal(WallDetector.CUBE, right.CurrentTouch);
