@@ -264,8 +264,9 @@ public class JobTests
         Assert.DoesNotContain("ad: banner shown", refresh);
         Assert.Contains("ad: banner shown", Game.Output(() => scene.Wait(20)));
 
-        Assert.Contains("ad: banner shown", Game.Output(() => scene.Ads.UserClickedInTheAd(RevMob.ADTYPE.BANNER)));
-        Assert.Contains("ad: Fullscreen released", Game.Output(() => scene.Ads.UserClosedTheAd(RevMob.ADTYPE.FULLSCREEN)));
+        Assert.Contains("ad: banner shown", Game.Output(() => scene.Ad("click", "Banner")));
+        scene.Ads.ShowFullScreen();
+        Assert.Contains("ad: Fullscreen released", Game.Output(() => scene.Ad("close", "Fullscreen")));
         Assert.Equal("", Game.Output(() => scene.Ads.ShowFullScreen()));
         Engine.Frame();
         Assert.Contains("ad: Fullscreen shown", Game.Output(() => scene.Ads.ShowFullScreen()));

@@ -1,6 +1,6 @@
 // Stand-in for the RevMob ad SDK for Unity: it shows no ads, it prints what it would show. As the
 // SDK does, it calls the listener on the object named at Start back in a later frame, never
-// inside the call.
+// inside the call. The host hands it the player's clicks and closes on the ads that it shows.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -34,7 +34,10 @@ public class RevMob
         public const string FULLSCREEN = "Fullscreen";
     }
 
+    static RevMob current;
     readonly string listenerName;
+    // The ads shown now, by type: Show puts one in, Hide and Release take it out.
+    readonly Dictionary<string, object> shown = new Dictionary<string, object>();
 
     RevMob(string listenerName)
     {
@@ -43,7 +46,7 @@ public class RevMob
 
     public static RevMob Start(Dictionary<string, string> appIds, string listenerObjectName)
     {
-        var revMob = new RevMob(listenerObjectName);
+        var revMob = current = new RevMob(listenerObjectName);
         revMob.Notify(l => l.SessionIsStarted());
         return revMob;
     }
@@ -56,6 +59,21 @@ public class RevMob
             IRevMobListener listener = g == null ? null : g.GetComponent<IRevMobListener>();
             if (listener != null) callback(listener);
         });
+    }
+
+    // The player's click or close on the ad of that type, handed to the listener in a later frame;
+    // an ad that isn't shown takes neither. Not a RevMob API: the host (example/) does the player's part.
+    public static void UserAction(string revMobAdType, bool click)
+    {
+        if (current == null || !current.shown.ContainsKey(revMobAdType)) return;
+        if (click) current.Notify(l => l.UserClickedInTheAd(revMobAdType));
+        else current.Notify(l => l.UserClosedTheAd(revMobAdType));
+    }
+
+    internal void Shown(string adType, object ad, bool isShown)
+    {
+        if (isShown) shown[adType] = ad;
+        else if (shown.TryGetValue(adType, out object now) && now == ad) shown.Remove(adType);
     }
 
     public RevMobBanner CreateBanner() { return new RevMobBanner(this); }
@@ -81,11 +99,12 @@ public class RevMobBanner
     public void Show()
     {
         Console.WriteLine("ad: banner shown");
+        revMob.Shown(RevMob.ADTYPE.BANNER, this, true);
         revMob.Notify(l => l.AdDisplayed(RevMob.ADTYPE.BANNER));
     }
 
-    public void Hide() { Console.WriteLine("ad: banner hidden"); }
-    public void Release() { Console.WriteLine("ad: banner released"); }
+    public void Hide() { Console.WriteLine("ad: banner hidden"); revMob.Shown(RevMob.ADTYPE.BANNER, this, false); }
+    public void Release() { Console.WriteLine("ad: banner released"); revMob.Shown(RevMob.ADTYPE.BANNER, this, false); }
 }
 
 public class RevMobFullscreen
@@ -102,9 +121,10 @@ public class RevMobFullscreen
     public void Show()
     {
         Console.WriteLine("ad: " + kind + " shown");
+        revMob.Shown(kind, this, true);
         revMob.Notify(l => l.AdDisplayed(kind));
     }
 
-    public void Hide() { Console.WriteLine("ad: " + kind + " hidden"); }
-    public void Release() { Console.WriteLine("ad: " + kind + " released"); }
+    public void Hide() { Console.WriteLine("ad: " + kind + " hidden"); revMob.Shown(kind, this, false); }
+    public void Release() { Console.WriteLine("ad: " + kind + " released"); revMob.Shown(kind, this, false); }
 }
