@@ -91,40 +91,37 @@ public class RevMob
     }
 }
 
-public class RevMobBanner
+// What the banner and the fullscreens share: Show, Hide and Release print a line with the ad's
+// label and keep the ads shown up to date.
+public abstract class RevMobAd
 {
     readonly RevMob revMob;
-    internal RevMobBanner(RevMob revMob) { this.revMob = revMob; }
+    readonly string type, label;
 
-    public void Show()
-    {
-        Console.WriteLine("ad: banner shown");
-        revMob.Shown(RevMob.ADTYPE.BANNER, this, true);
-        revMob.Notify(l => l.AdDisplayed(RevMob.ADTYPE.BANNER));
-    }
-
-    public void Hide() { Console.WriteLine("ad: banner hidden"); revMob.Shown(RevMob.ADTYPE.BANNER, this, false); }
-    public void Release() { Console.WriteLine("ad: banner released"); revMob.Shown(RevMob.ADTYPE.BANNER, this, false); }
-}
-
-public class RevMobFullscreen
-{
-    readonly RevMob revMob;
-    readonly string kind;
-
-    internal RevMobFullscreen(RevMob revMob, string kind)
+    internal RevMobAd(RevMob revMob, string type, string label)
     {
         this.revMob = revMob;
-        this.kind = kind;
+        this.type = type;
+        this.label = label;
     }
 
     public void Show()
     {
-        Console.WriteLine("ad: " + kind + " shown");
-        revMob.Shown(kind, this, true);
-        revMob.Notify(l => l.AdDisplayed(kind));
+        Console.WriteLine("ad: " + label + " shown");
+        revMob.Shown(type, this, true);
+        revMob.Notify(l => l.AdDisplayed(type));
     }
 
-    public void Hide() { Console.WriteLine("ad: " + kind + " hidden"); revMob.Shown(kind, this, false); }
-    public void Release() { Console.WriteLine("ad: " + kind + " released"); revMob.Shown(kind, this, false); }
+    public void Hide() { Console.WriteLine("ad: " + label + " hidden"); revMob.Shown(type, this, false); }
+    public void Release() { Console.WriteLine("ad: " + label + " released"); revMob.Shown(type, this, false); }
+}
+
+public class RevMobBanner : RevMobAd
+{
+    internal RevMobBanner(RevMob revMob) : base(revMob, RevMob.ADTYPE.BANNER, "banner") { }
+}
+
+public class RevMobFullscreen : RevMobAd
+{
+    internal RevMobFullscreen(RevMob revMob, string kind) : base(revMob, kind, kind) { }
 }
