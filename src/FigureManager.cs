@@ -72,7 +72,7 @@ public class FigureManager : MonoBehaviour
 
             if (sManager.TotalScore <= 3)
             {
-                n = Random.Range(0, 20);
+                n = Random.Range(0, Mathf.Min(20, Alist.Count));
             }
             else
             {

@@ -125,6 +125,13 @@ public class JobTests
             Game.ClearWall(scene);
             Assert.True(drawn.Add(scene.Figures.CurrentFigures.name));
         }
+
+        // Fewer figures than the first draws pick from: each is still drawn once.
+        scene = Game.Start();
+        scene.Figures.figures.RemoveRange(2, scene.Figures.figures.Count - 2);
+        first = Game.Play(scene).Figures.CurrentFigures;
+        Game.ClearWall(scene);
+        Assert.NotEqual(first.name, scene.Figures.CurrentFigures.name);
     }
 
     [Fact]

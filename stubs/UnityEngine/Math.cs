@@ -89,6 +89,7 @@ namespace UnityEngine
         // Math.Round rounds halves to even, as Unity's does.
         public static float Round(float f) { return (float)Math.Round(f); }
         public static float Min(float a, float b) { return a < b ? a : b; }
+        public static int Min(int a, int b) { return a < b ? a : b; }
     }
 
     public static class Random
