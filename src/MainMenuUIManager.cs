@@ -9,7 +9,7 @@ public class MainMenuUIManager : MonoBehaviour {
     [SerializeField]
     private GPlayService gPlayService;
 
-    void FixedUpdate() {
+    void Update() {
         if (Input.GetKeyDown(KeyCode.Escape)) {
             Process.GetCurrentProcess().Kill();
         }
