@@ -354,6 +354,10 @@ public class PlayerController : MonoBehaviour {
                     rotating = true;
                     RotateCube(-Vector3.right* halfCubesize, -Vector3.forward);
                 }
+                else
+                {
+                    rotating = false;
+                }
             }
             
         }
@@ -393,6 +397,10 @@ public class PlayerController : MonoBehaviour {
                     {
                         rotating = true;
                         RotateCube(Vector3.right* halfCubesize, Vector3.forward);
+                    }
+                    else
+                    {
+                        rotating = false;
                     }
                 }
             }
