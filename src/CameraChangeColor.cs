@@ -43,7 +43,7 @@ public class CameraChangeColor : MonoBehaviour
         //1st value is the current color and 2ed is the target color
         int i = Random.Range(0, index.Count);
         current = index[i];
-        currentColor = colorfloat[current];
+        currentColor = (float[])colorfloat[current].Clone();
 
 
 
