@@ -36,8 +36,7 @@ static class Game
 
     public static Vector3 Missing(Scene scene)
     {
-        int cell = scene.Figures.CurrentFigures.CubeToDisable.Index;
-        return new Vector3(Scene.ColumnX(cell % Scene.Columns), 0.5f * (cell / Scene.Columns), 0);
+        return Scene.Cell(scene.Figures.CurrentFigures.CubeToDisable.Index);
     }
 
     // Taps Right or Left, then lets the roll finish.
