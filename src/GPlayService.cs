@@ -30,7 +30,7 @@ public class GPlayService : MonoBehaviour {
                 if (obj) {
                     PlayerPrefs.SetInt("GPlayLog", 1);
                     gpsNameLogIn.text = "Google Log-Out";
-                    NameLogIn.text = Social.localUser.userName.ToString();
+                    NameLogIn.text = Social.localUser.userName;
                     PlayerPrefs.SetString("GPLAYNAME", Social.localUser.userName);
                     PlayerPrefs.Save();
                 }
@@ -55,13 +55,13 @@ public class GPlayService : MonoBehaviour {
 
     public void SubmitScore(int score) {
         if (Social.localUser.authenticated) {
-            Social.ReportScore(score, "YOUR_LEADERBOARD_ID", delegate(bool success) { });
+            Social.ReportScore(score, GPGSIds.leaderboard_best_score, delegate(bool success) { });
         }
     }
 
     public void ShowLeaderBoard() {
         if (Social.localUser.authenticated) {
-            GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI("YOUR_LEADERBOARD_ID");
+            GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI(GPGSIds.leaderboard_best_score);
         }
         else {
             Social.localUser.Authenticate((bool obj) => {
@@ -69,7 +69,7 @@ public class GPlayService : MonoBehaviour {
                     PlayerPrefs.SetInt("GPlayLog", 1);
                     PlayerPrefs.SetString("GPLAYNAME", Social.localUser.userName);
                     PlayerPrefs.Save();
-                    GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI("YOUR_LEADERBOARD_ID");
+                    GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI(GPGSIds.leaderboard_best_score);
                 }
                 else {
                     PlayerPrefs.SetInt("GPlayLog", 0);
