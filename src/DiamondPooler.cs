@@ -14,7 +14,7 @@ public class DiamondPooler : MonoBehaviour
         _objectList = new List<GameObject>();
         for (int i = 0; i < pooledAmount; i++)
         {
-            GameObject obj = (GameObject)Instantiate(poolObject);
+            GameObject obj = Instantiate(poolObject);
             obj.SetActive(false);
             _objectList.Add(obj);
         }
@@ -30,7 +30,7 @@ public class DiamondPooler : MonoBehaviour
             }
         }
 
-        GameObject obj = (GameObject)Instantiate(poolObject);
+        GameObject obj = Instantiate(poolObject);
         obj.SetActive(false);
         _objectList.Add(obj);
         return obj;

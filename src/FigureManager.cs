@@ -98,7 +98,7 @@ public class FigureManager : MonoBehaviour
             }
 
             PositionPlyer(currentFigures.PlayerPosition);
-            wall.MakeAHole(currentFigures.GetComponent<Figure>().CubeNumbers, currentFigures.SpeedToAdd);
+            wall.MakeAHole(currentFigures.CubeNumbers, currentFigures.SpeedToAdd);
 
 
             Blist.Add(Alist[n]);
@@ -125,7 +125,7 @@ public class FigureManager : MonoBehaviour
                 }
             }
             PositionPlyer(currentFigures.PlayerPosition);
-            wall.MakeAHole(currentFigures.GetComponent<Figure>().CubeNumbers, currentFigures.SpeedToAdd);
+            wall.MakeAHole(currentFigures.CubeNumbers, currentFigures.SpeedToAdd);
 
             Alist.Add(Blist[n]);
             Blist.RemoveAt(n);
