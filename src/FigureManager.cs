@@ -25,7 +25,7 @@ public class FigureManager : MonoBehaviour
     List<GameObject> square;
 
     [SerializeField]
-    tesb cubesFigures;
+    FigureHolder cubesFigures;
 
 
 

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Plain holder for a GameObject reference, with no logic of its own.
 /// </summary>
-public class tesb : MonoBehaviour {
+public class FigureHolder : MonoBehaviour {
 
 
     GameObject currentFigure;
