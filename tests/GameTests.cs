@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using State = GameManager.GameState;
 
-public class JobTests
+public class GameTests
 {
     [Fact]
     public void StartShowsTheMainMenuAndTheBackgroundDrifts()
