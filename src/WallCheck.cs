@@ -1,4 +1,4 @@
-using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -14,7 +14,7 @@ public class WallCheck : MonoBehaviour{
     float posZ;
     public bool stop = false;
     Rigidbody rb;
-    System.Collections.Generic.List<int> cubeWallHit;
+    List<int> cubeWallHit;
     [SerializeField]
     Material hitMaterial;
     [SerializeField]
@@ -22,7 +22,7 @@ public class WallCheck : MonoBehaviour{
 
 	// Use this for initialization
 	void Start () {
-        cubeWallHit = new System.Collections.Generic.List<int>();
+        cubeWallHit = new List<int>();
         rb = GetComponent<Rigidbody>();
 	}
 	
