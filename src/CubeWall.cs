@@ -49,7 +49,10 @@ public class CubeWall : MonoBehaviour
         yield return new WaitForFixedUpdate();
 
         GetComponent<Renderer>().material = wall.HitMaterial;
-        gManager.EndGame();
+        if (GameManager.CurrentGameState == GameManager.GameState.PLAY)
+        {
+            gManager.EndGame();
+        }
     }
 
 }

@@ -155,6 +155,17 @@ public class GameTests
         scene.Tap("Play");
         Assert.Equal(State.PLAY, GameManager.CurrentGameState);
         Assert.True(scene.Figures.CurrentFigures.gameObject.activeInHierarchy);
+
+        // Meeting the wall between two cells touches two pieces, and still ends the game once.
+        scene.Figures.HideCubes();
+        scene.Wall.EnableAll();
+        scene.Figures.PositionPlyer(Scene.Cell(3) + new Vector3(0.25f, 0, 0));
+        Game.Until(() => GameManager.CurrentGameState == State.WAIT);
+        Assert.Same(scene.HitMaterial, scene.WallPieces[3].GetComponent<Renderer>().material);
+        Assert.Same(scene.HitMaterial, scene.WallPieces[4].GetComponent<Renderer>().material);
+        Assert.Equal(0.002f, Time.fixedDeltaTime, 6);
+        Game.HitWall(scene);
+        Assert.Equal(0.02f, Time.fixedDeltaTime, 6);
     }
 
     [Fact]
