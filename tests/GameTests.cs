@@ -157,7 +157,6 @@ public class GameTests
         Assert.True(scene.Figures.CurrentFigures.gameObject.activeInHierarchy);
 
         // Meeting the wall between two cells touches two pieces, and still ends the game once.
-        scene.Figures.HideCubes();
         scene.Wall.EnableAll();
         scene.Figures.PositionPlyer(Scene.Cell(3) + new Vector3(0.25f, 0, 0));
         Game.Until(() => GameManager.CurrentGameState == State.WAIT);
